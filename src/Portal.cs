@@ -2,6 +2,11 @@ using UnityEngine;
 
 public partial class Portal : MonoBehaviour
 {
+    public Material portalMaterial;
+    public GameObject targetPortalRender;
+    public GameObject otherPortalRender;
+    public Camera playerCamera;
+
     // Use this for initialization
     void Start ()
     {
